@@ -17,8 +17,6 @@ public static class StringExtensions
     {
         try
         {
-            xdoc = new();
-
             xdoc = XDocument.Parse(xml);
 
             return true;
